@@ -37,6 +37,7 @@ namespace SAPbouiCOM.Framework.Tests
         }
 
         [Theory]
+        [InlineData("", false, false)]
         [InlineData("not xml", false, false)]
         [InlineData("not xml", true, true)]
         [InlineData("<other/>", false, true)]
@@ -44,8 +45,11 @@ namespace SAPbouiCOM.Framework.Tests
         public void Initialize_RebuildOnInitializeFailedDecidesWhatAnUnusableFileGives(string fileText, bool rebuild, bool initialized)
         {
             string path = NewPackagePath();
-            File.WriteAllText(path, fileText);
             B1SFileManagerEx manager = new B1SFileManagerEx { B1sPackageName = path, RebuildOnInitializeFailed = rebuild };
+            // A package with a project is loaded first; the unusable file then takes its place.
+            Assert.True(manager.Initialize());
+            Assert.True(manager.CreateNewProject("VSIcreated", "project"));
+            File.WriteAllText(path, fileText);
 
             Assert.Equal(initialized, manager.Initialize());
             if (initialized)
@@ -55,6 +59,14 @@ namespace SAPbouiCOM.Framework.Tests
                 Assert.True(manager.GetProjectList(out names, out types));
                 Assert.Empty(names);
                 Assert.True(manager.CreateNewProject("VSIcreated", "project"));
+            }
+            else
+            {
+                // Nothing of the earlier package is left, and lookups and changes give false.
+                List<string> files, types;
+                Assert.False(manager.GetFileList("VSIcreated", out files, out types));
+                Assert.False(manager.CreateNewFile("VSIcreated", "Form1", "form"));
+                Assert.False(manager.CreateNewProject("VSIcreated", "project"));
             }
             File.Delete(path);
         }

@@ -61,14 +61,15 @@ namespace B1Studio.Designer.FileManager
                 return false;
             }
 
-            // A fresh document on every call, so content from an earlier Initialize is dropped
-            // even when this call fails.
+            // A fresh document and no root on every call, so content from an earlier Initialize
+            // is dropped even when this call fails.
             m_b1sDoc = new XmlDocument();
+            m_projectsHP = null;
             if (File.Exists(B1sPackageName))
             {
                 string b1sContent = File.ReadAllText(B1sPackageName);
                 // An empty file returns false without building a package. The document stays
-                // empty, and lookups then find no projects.
+                // empty with no root, and lookups and changes then return false.
                 if (b1sContent == String.Empty)
                 {
                     return false;
@@ -155,7 +156,7 @@ namespace B1Studio.Designer.FileManager
             fileNameList = new List<string>();
             fileTypeList = new List<string>();
 
-            if (m_b1sDoc == null)
+            if (m_b1sDoc == null || m_projectsHP == null)
             {
                 return false;
             }
@@ -284,7 +285,7 @@ namespace B1Studio.Designer.FileManager
 
         public bool CreateNewProject(string projName, string projType)
         {
-            if (m_b1sDoc == null)
+            if (m_b1sDoc == null || m_projectsHP == null)
             {
                 return false;
             }
@@ -309,7 +310,7 @@ namespace B1Studio.Designer.FileManager
 
         public bool CreateNewFile(string projName, string fileName, string fileType)
         {
-            if (string.IsNullOrEmpty(projName) || string.IsNullOrEmpty(fileName))
+            if (string.IsNullOrEmpty(projName) || string.IsNullOrEmpty(fileName) || m_projectsHP == null)
             {
                 return false;
             }
@@ -338,7 +339,7 @@ namespace B1Studio.Designer.FileManager
 
         public bool RenameProjectName(string origProjName, string newProjName)
         {
-            if (m_b1sDoc == null)
+            if (m_b1sDoc == null || m_projectsHP == null)
             {
                 return false;
             }
@@ -366,7 +367,7 @@ namespace B1Studio.Designer.FileManager
 
         public bool RenameFileName(string projName, string origName, string newName)
         {
-            if (m_b1sDoc == null)
+            if (m_b1sDoc == null || m_projectsHP == null)
             {
                 return false;
             }
@@ -460,6 +461,11 @@ namespace B1Studio.Designer.FileManager
 
         public bool DeleteFile(string projName, string fileName)
         {
+            if (m_projectsHP == null)
+            {
+                return false;
+            }
+
             string projectXPath = "project[@name='" + projName + "']";
             XmlNode projNode = m_projectsHP.SelectSingleNode(projectXPath);
             if (projNode == null)
@@ -519,7 +525,7 @@ namespace B1Studio.Designer.FileManager
 
         public bool DeleteProject(string projName, string projType)
         {
-            if (m_b1sDoc == null)
+            if (m_b1sDoc == null || m_projectsHP == null)
             {
                 return false;
             }
@@ -546,14 +552,17 @@ namespace B1Studio.Designer.FileManager
         public bool ContainsProject(string projName)
         {
             string projectXPath = "project[@name='" + projName + "']";
-            return (m_projectsHP.SelectSingleNode(projectXPath) != null);
+            return (m_projectsHP != null && m_projectsHP.SelectSingleNode(projectXPath) != null);
         }
 
         public void RemoveAllProejects()
         {
             // Clears every project and also any attributes on the root, in memory only, until the
             // next save.
-            m_projectsHP.RemoveAll();
+            if (m_projectsHP != null)
+            {
+                m_projectsHP.RemoveAll();
+            }
         }
 
         /// <summary>
