@@ -392,11 +392,11 @@ namespace SAPbouiCOM
 	public class CheckBoxColumnClass : ICheckBoxColumn, CheckBoxColumn, _IColumnEvents_Event
 	{
 		/// <summary>
-		/// The doubleClick parameter defaults to true, so a call that gives only the row sends a
-		/// double click.
+		/// The doubleClick parameter defaults to false, so a call that gives only the row sends a
+		/// single click.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(15)]
-		public virtual extern void Click([In] int rowIndex, [In] bool doubleClick = true, [In] int ModifiersMask = 0);
+		public virtual extern void Click([In] int rowIndex, [In] bool doubleClick = false, [In] int ModifiersMask = 0);
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(110)]
 		public virtual extern bool IsChecked([In] int rowIndex);
 		[MethodImpl(MethodImplOptions.InternalCall), DispId(111)]
