@@ -67,6 +67,8 @@ namespace SAPbouiCOM.Framework.Tests
                 Assert.False(manager.GetFileList("VSIcreated", out files, out types));
                 Assert.False(manager.CreateNewFile("VSIcreated", "Form1", "form"));
                 Assert.False(manager.CreateNewProject("VSIcreated", "project"));
+                Assert.False(manager.SaveAllFiles());
+                Assert.Equal(fileText, File.ReadAllText(path));
             }
             File.Delete(path);
         }

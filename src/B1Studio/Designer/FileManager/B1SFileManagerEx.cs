@@ -487,7 +487,7 @@ namespace B1Studio.Designer.FileManager
 
         public bool SaveAllFiles()
         {
-            if (B1sPackageName == null || B1sPackageName == String.Empty)
+            if (B1sPackageName == null || B1sPackageName == String.Empty || m_projectsHP == null)
             {
                 return false;
             }
@@ -515,7 +515,7 @@ namespace B1Studio.Designer.FileManager
             catch (System.Exception exp)
             {
                 // IO failures reach the caller as exceptions. The method returns false only for a
-                // missing package name.
+                // missing package name or when no package is loaded.
                 throw exp;
             }
 
@@ -573,8 +573,9 @@ namespace B1Studio.Designer.FileManager
         /// <returns>true/false</returns>
         public bool Duplicate(string destFile, bool bOverwrite = true)
         {
-            // Existing targets are overwritten by default. Pass false to keep them.
-            if (System.IO.File.Exists(destFile) && !bOverwrite)
+            // Existing targets are overwritten by default. Pass false to keep them. Without a
+            // loaded package nothing is written.
+            if (m_projectsHP == null || (System.IO.File.Exists(destFile) && !bOverwrite))
             {
                 return false;
             }
