@@ -19,6 +19,15 @@ namespace SAPbouiCOM.Framework.Tests
     [Form("TestUser", "UserLayout")]
     public class TestUserForm : UserFormBase { }
 
+    [Form("TestCancel", "")]
+    public class TestCancelledForm : SystemFormBase
+    {
+        public TestCancelledForm()
+        {
+            LoadBefore += (SBOItemEventArg pVal, out bool BubbleEvent) => BubbleEvent = false;
+        }
+    }
+
     public class ApplicationTests
     {
         // Stored client size 400 x 500; the client opens forms at 300 x 400.
@@ -118,6 +127,10 @@ namespace SAPbouiCOM.Framework.Tests
             Assert.Equal(new[] { "ClickBefore " + raw.UniqueID, "DataAddAfter " + raw.UniqueID, "CloseAfter True" }, seen);
             Assert.False(form.Alive);
             Assert.Null(app.GetSystemForm("TestSys"));
+
+            // A load that the form's own LoadBefore cancels leaves no form to find.
+            Forms.Add("TestCancel");
+            Assert.Null(app.GetSystemForm("TestCancel"));
         }
 
         [Fact]

@@ -219,6 +219,11 @@ namespace SAPbouiCOM.Framework
                 // The instance must be in gCOMObjLstHldr before this call. Every later event for
                 // this FormUID is routed only through that lookup.
                 oClassForm.OnInternalFormLoadBefore(pVal, out BubbleEvent);
+                // A cancelled load opens no form, so no later event removes the instance.
+                if (!BubbleEvent)
+                {
+                    gCOMObjLstHldr.Remove(pVal.FormUID);
+                }
             }
         }
 
