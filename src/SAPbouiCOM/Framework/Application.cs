@@ -196,8 +196,8 @@ namespace SAPbouiCOM.Framework
                 }
                 catch (System.Exception ex)
                 {
-                    // Without a new instance the form stays unbound, rather than bound to the type's null
-                    // placeholder or to an earlier form's instance.
+                    // Without a new instance the form stays unbound, rather than bound to the
+                    // type's null placeholder or to an earlier form's instance.
                     SBO_Application.MessageBox(ex.ToString());
                     return;
                 }
