@@ -644,9 +644,7 @@ namespace SAPbouiCOM.Framework
 
                 try
                 {
-
-                    string lData = finalBatchAction;
-                    SBO_Application.LoadBatchActions(ref lData);
+                    SBO_Application.LoadBatchActions(ref finalBatchAction);
                 }
                 catch (System.Exception ex)
                 {
@@ -667,8 +665,6 @@ namespace SAPbouiCOM.Framework
         {
             try
             {
-
-
                 string batchActionContent = null;
                 if (!string.IsNullOrEmpty(resource)
                     && m_fileManager.GetFileContent("VSIcreated", resource, out batchActionContent))
@@ -721,12 +717,7 @@ namespace SAPbouiCOM.Framework
                     updateFormNode.Attributes.Append(uidAttr);
 
                     string finalBatchAction = doc.InnerXml;
-                    {
-                        string lData = finalBatchAction;
-                        {
-                            SBO_Application.LoadBatchActions(ref lData);
-                        }
-                    }
+                    SBO_Application.LoadBatchActions(ref finalBatchAction);
                 }
             }
             catch (System.Exception ex)
