@@ -92,7 +92,7 @@ namespace B1Studio.Designer.FileManager
                         return false;
                     }
                 }
-                catch (System.Exception ex)
+                catch (System.Exception)
                 {
                     // A parse error returns false unless rebuilding is allowed, in which case it
                     // falls through to build an empty package.
